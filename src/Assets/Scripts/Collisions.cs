@@ -1,0 +1,17 @@
+using UnityEngine;
+
+public class Collisions : MonoBehaviour
+{
+    void Start()
+    {
+        
+    }
+
+    void Update()
+    {
+        
+    }
+
+      
+                
+}
