@@ -17,6 +17,7 @@ public class CheckPoints : MonoBehaviour
         try
         {
             other.GetComponent<PlayerProperties>().checkPointTransform =transform;
+            other.GetComponent<PlayerProperties>().checkPoints++;
         }
         catch (System.Exception)
         {

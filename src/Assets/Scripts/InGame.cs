@@ -10,14 +10,13 @@ public class InGame : MonoBehaviour
         {
             transform.Find((i+1).ToString()).gameObject.SetActive(false);
         }    
-        namesTxt[3].text =a;
-        namesTxt[2].text =b;
-        namesTxt[1].text =c;
-        namesTxt[0].text =d;
-
     }
 
     void Update()
     {
+        namesTxt[3].text =a;
+        namesTxt[2].text =b;
+        namesTxt[1].text =c;
+        namesTxt[0].text =d;
     }
 }
