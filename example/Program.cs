@@ -42,7 +42,7 @@ while (!quit && (line = Console.ReadLine()) != null)
             continue;
     }
     for (int i = 0; i < frames && !quit; i++) Engine.Frame();
-    Show();
+    if (!quit) Show();
 }
 
 static LevelFinish Showing() => Scenes.screens.FirstOrDefault(s => s.gameObject.activeSelf);

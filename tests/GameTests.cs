@@ -11,6 +11,7 @@ public class GameTests : IDisposable
 {
     readonly StringWriter log = new StringWriter();
     readonly TextWriter console = Console.Out;
+    readonly RuntimePlatform platform = Application.platform;
 
     public GameTests()
     {
@@ -22,7 +23,7 @@ public class GameTests : IDisposable
     {
         SceneManager.sceneLoaded -= Scenes.Load;
         Console.SetOut(console);
-        Application.platform = RuntimePlatform.LinuxPlayer;
+        Application.platform = platform;
     }
 
     // A new run of the game on a platform, once the last one quit: SDKManager keeps its Hide switch in a

@@ -1,6 +1,5 @@
 // A stand-in of the Unity engine: axis-aligned box physics, only what the scripts meet (no rotation,
 // rigidbodies or raycasts). A CharacterController is a box standing on its position.
-using System;
 using System.Collections.Generic;
 using System.Linq;
 
