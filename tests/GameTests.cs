@@ -50,7 +50,7 @@ public class GameTests : IDisposable
     }
 
     [Fact]
-    public void MenuShowsSavedLevelsAndPlayLoadsLevelOneWithAnInterstitial()
+    public void MenuShowsTheSavedLevelAndPlayLoadsItWithAnInterstitial()
     {
         NewGame(RuntimePlatform.Android, "StartScene");
         PlayerPrefs.SetInt("CurrentLevel", 3);
@@ -58,7 +58,7 @@ public class GameTests : IDisposable
         Engine.Frame();
         Assert.Equal(("3", "4"), (Scenes.menu.currentLevel.text, Scenes.menu.nextLevel.text));
         Scenes.playButton.onClick.Invoke();
-        Assert.Equal("1", SceneManager.GetActiveScene().name);
+        Assert.Equal("3", SceneManager.GetActiveScene().name);
         Assert.Contains("Android call: UShowInterstitialAd(1)", log.ToString());
     }
 
@@ -155,6 +155,7 @@ public class GameTests : IDisposable
         bool rewarded = false;
         Messenger.AddListener(EventTypeCode._eventCodeIndex103, () => rewarded = true);
         var sdk = FindObjectOfType<SDKManager>();
+        Assert.Same(sdk, SDKManager.GetInstance());
         sdk.ShowAdvertising(ShowAdvertisingCode._CHAPING, "10", "", EventTypeCodeRewardADSCode._eventRewardCodeIndex3);
         Assert.Contains("Android call: UShowInterstitialAd(10)", log.ToString());
         sdk.SendMessage("onAdClick", "10");

@@ -54,14 +54,12 @@ namespace UnityEngine
         public static void SetInt(string key, int value) => ints[key] = value;
     }
 
-    public enum RuntimePlatform { WindowsPlayer, OSXPlayer, LinuxPlayer, Android }
+    public enum RuntimePlatform { LinuxPlayer, Android }
 
     public static class Application
     {
-        // This machine's platform; only a test or the host sets it otherwise.
-        public static RuntimePlatform platform { get; set; } =
-            OperatingSystem.IsWindows() ? RuntimePlatform.WindowsPlayer :
-            OperatingSystem.IsMacOS() ? RuntimePlatform.OSXPlayer : RuntimePlatform.LinuxPlayer;
+        // A desktop player; only a test or the host sets it otherwise.
+        public static RuntimePlatform platform { get; set; } = RuntimePlatform.LinuxPlayer;
 
         public static event Action quitting;
 

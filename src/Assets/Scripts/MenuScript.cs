@@ -19,7 +19,7 @@ public class MenuScript : MonoBehaviour
     public void Play()
     {
         fillImg2.sprite =filledImg2;
-        SceneManager.LoadScene("1");
+        SceneManager.LoadScene(PlayerPrefs.GetInt("CurrentLevel", 1).ToString());
         FindObjectOfType<SDKManager>().ShowAdvertising(ShowAdvertisingCode._CHAPING, "1", "", EventTypeCodeRewardADSCode.NONE);
     }
 }

@@ -80,6 +80,7 @@ public class SDKManager : MonoBehaviour
     #region 内部函数
     private void Awake()
     {
+        instance = this;
         if (this.gameObject.name != "SDKManager")
             this.gameObject.name = "SDKManager";
         DontDestroyOnLoad(this.gameObject);
