@@ -16,7 +16,6 @@ public class GameManager : MonoBehaviour
 
     CanvasScript canvas;
     InGame ig;
-    float totalDistance,a,b,c,d;
 
     private void Awake()
     {
@@ -41,10 +40,10 @@ public class GameManager : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        CalCulatingRank();
+        CalculatingRank();
     }
 
-    void CalCulatingRank()
+    void CalculatingRank()
     {
         sortArray = sortArray.OrderBy(x => x.GetComponent<PlayerProperties>().distanceTravalled).ToList();
         sortArray[0].GetComponent<PlayerProperties>().rank = 1;
