@@ -96,9 +96,9 @@ public class PlayerController : MonoBehaviour
 
     void ChangeDirectionBasedOnJump(ControllerColliderHit hit)
     {
-        Vector3 boardNomral = hit.normal.normalized;
+        Vector3 boardNormal = hit.normal.normalized;
 
-                transform.eulerAngles  =new Vector3(0, boardNomral.x, 0) * 90;
+                transform.eulerAngles  =new Vector3(0, boardNormal.x, 0) * 90;
     }
 
     public void DistanceBetweenPlayerandCheckPoint()
