@@ -14,7 +14,7 @@ public class LevelFinish : MonoBehaviour
     {
         gmScript = FindObjectOfType<GameManager>();
         int lvl = PlayerPrefs.GetInt("CurrentLevel", 1);
-        currentLvl.text = (lvl).ToString();
+        currentLvl.text = lvl.ToString();
         nextLvl.text = (lvl + 1).ToString();
         transform.Find("Exit").GetComponent<Button>().onClick.RemoveAllListeners();
         transform.Find("Exit").GetComponent<Button>().onClick.AddListener(exit);
@@ -41,15 +41,15 @@ public class LevelFinish : MonoBehaviour
 
     public void Next()
     {
-        int nextLvl = int.Parse(SceneManager.GetActiveScene().name) + 1;
-        if (nextLvl >= 6)
+        int nextLevel = int.Parse(SceneManager.GetActiveScene().name) + 1;
+        if (nextLevel >= 6)
         {
-            nextLvl = 1;
+            nextLevel = 1;
         }
-        SceneManager.LoadScene(nextLvl.ToString());
+        SceneManager.LoadScene(nextLevel.ToString());
  
         Time.timeScale = 1f;
-        PlayerPrefs.SetInt("CurrentLevel", nextLvl);
+        PlayerPrefs.SetInt("CurrentLevel", nextLevel);
     }
 
     public void GivingRanks()

@@ -12,7 +12,7 @@ public class MenuScript : MonoBehaviour
     {
         fillImg1.sprite =filledImg1;
         int lvl = PlayerPrefs.GetInt("CurrentLevel", 1);
-        currentLevel.text = (lvl).ToString();
+        currentLevel.text = lvl.ToString();
         nextLevel.text = (lvl + 1).ToString();
     }
 
