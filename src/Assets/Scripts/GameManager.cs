@@ -51,10 +51,10 @@ public class GameManager : MonoBehaviour
         sortArray[2].GetComponent<PlayerProperties>().rank = 3;
         sortArray[3].GetComponent<PlayerProperties>().rank = 4;
 
-        ig.a =sortArray[0].name;
-        ig.b =sortArray[1].name;
-        ig.c =sortArray[2].name;
-        ig.d =sortArray[3].name;
+        ig.fourthName =sortArray[0].name;
+        ig.thirdName =sortArray[1].name;
+        ig.secondName =sortArray[2].name;
+        ig.firstName =sortArray[3].name;
        }
 
     public void SettingWinnerPlayer(Collider other)

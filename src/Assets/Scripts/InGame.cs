@@ -3,7 +3,7 @@ using UnityEngine.UI;
 public class InGame : MonoBehaviour
 {
     public Text[] namesTxt;
-    public string a,b,c,d;
+    public string fourthName,thirdName,secondName,firstName;
     void Start()
     {
         for (int i = 0; i < namesTxt.Length; i++)
@@ -14,9 +14,9 @@ public class InGame : MonoBehaviour
 
     void Update()
     {
-        namesTxt[3].text =a;
-        namesTxt[2].text =b;
-        namesTxt[1].text =c;
-        namesTxt[0].text =d;
+        namesTxt[3].text =fourthName;
+        namesTxt[2].text =thirdName;
+        namesTxt[1].text =secondName;
+        namesTxt[0].text =firstName;
     }
 }
