@@ -45,7 +45,7 @@ public class GameManager : MonoBehaviour
 
     void CalculatingRank()
     {
-        sortArray = sortArray.OrderBy(x => x.GetComponent<PlayerProperties>().distanceTravalled).ToList();
+        sortArray = sortArray.OrderBy(x => x.GetComponent<PlayerProperties>().distanceTravelled).ToList();
         sortArray[0].GetComponent<PlayerProperties>().rank = 1;
         sortArray[1].GetComponent<PlayerProperties>().rank = 2;
         sortArray[2].GetComponent<PlayerProperties>().rank = 3;

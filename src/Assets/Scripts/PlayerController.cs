@@ -16,7 +16,7 @@ public class PlayerController : MonoBehaviour
     Roller rollerScript;
 
     [HideInInspector] public int checkPoints,rank;
-    [HideInInspector] public float distanceTravalled,temp,extraDistance;
+    [HideInInspector] public float distanceTravelled,temp,extraDistance;
     [HideInInspector] public Transform checkPointTransform;
     // Start is called before the first frame update
     void Start()
@@ -135,6 +135,6 @@ public class PlayerController : MonoBehaviour
     
     void CalculatePosition()
     {
-        distanceTravalled =temp +extraDistance ;
+        distanceTravelled =temp +extraDistance ;
     }
 }

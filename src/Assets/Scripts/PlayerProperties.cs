@@ -5,7 +5,7 @@ public class PlayerProperties : MonoBehaviour
     public static PlayerProperties instance;
      
     public int checkPoints,rank;
-    public float distanceTravalled,temp,extraDistance;
+    public float distanceTravelled,temp,extraDistance;
     public Transform checkPointTransform;
     private void Awake()
     {
@@ -58,6 +58,6 @@ public class PlayerProperties : MonoBehaviour
     
     void CalculatePosition()
     {
-        distanceTravalled =temp +extraDistance ;
+        distanceTravelled =temp +extraDistance ;
     }
 }
