@@ -139,7 +139,7 @@ public class SDKManager : MonoBehaviour
         {
             AndroidJavaObject jo = jc.GetStatic<AndroidJavaObject>("currentActivity");
 
-             type = GetChanel();
+             type = GetChannel();
 
             //多广告平台接口
             if (type == "oppo")
@@ -295,7 +295,7 @@ public class SDKManager : MonoBehaviour
     /// 获得渠道
     /// </summary>
     /// <returns>返回渠道值</returns>
-    public string GetChanel()
+    public string GetChannel()
     {
         if (Hide)
         {
