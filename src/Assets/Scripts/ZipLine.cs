@@ -18,7 +18,7 @@ public class ZipLine : MonoBehaviour
     {
         if (mover)
         {
-            if (Vector3.Distance(mover.transform.position,endPositionTransfrom.transform.position) <=0.2f)
+            if (Vector3.Distance(mover.transform.position,endPositionTransfrom.position) <=0.2f)
             {
                 startMoving =false;
             }
