@@ -26,8 +26,7 @@ public class GameTests : IDisposable
         Application.platform = platform;
     }
 
-    // A new run of the game on a platform, once the last one quit: SDKManager keeps its Hide switch in a
-    // static field, unset at start.
+    // A new run of the game: SDKManager's static Hide switch starts unset.
     static void NewGame(RuntimePlatform platform, string scene)
     {
         Application.Quit();
