@@ -16,7 +16,7 @@ public class PlayerController : MonoBehaviour
     Roller rollerScript;
 
     [HideInInspector] public int checkPoints,rank;
-    [HideInInspector] public float distanceTravelled,temp,extraDistance;
+    [HideInInspector] public float distanceTravelled,checkPointDistance,extraDistance;
     [HideInInspector] public Transform checkPointTransform;
     // Start is called before the first frame update
     void Start()
@@ -103,7 +103,7 @@ public class PlayerController : MonoBehaviour
 
     public void DistanceBetweenPlayerandCheckPoint()
     {
-        temp = Vector3.Distance(transform.position,checkPointTransform.position);
+        checkPointDistance = Vector3.Distance(transform.position,checkPointTransform.position);
     }
     void CalculatingExtraDistance()
     {
@@ -135,6 +135,6 @@ public class PlayerController : MonoBehaviour
     
     void CalculatePosition()
     {
-        distanceTravelled =temp +extraDistance ;
+        distanceTravelled =checkPointDistance +extraDistance ;
     }
 }

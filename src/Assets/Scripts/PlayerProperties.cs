@@ -5,7 +5,7 @@ public class PlayerProperties : MonoBehaviour
     public static PlayerProperties instance;
      
     public int checkPoints,rank;
-    public float distanceTravelled,temp,extraDistance;
+    public float distanceTravelled,checkPointDistance,extraDistance;
     public Transform checkPointTransform;
     private void Awake()
     {
@@ -26,7 +26,7 @@ public class PlayerProperties : MonoBehaviour
 
     public void DistanceBetweenPlayerandCheckPoint()
     {
-        temp = Vector3.Distance(transform.position,checkPointTransform.position);
+        checkPointDistance = Vector3.Distance(transform.position,checkPointTransform.position);
     }
     void CalculatingExtraDistance()
     {
@@ -58,6 +58,6 @@ public class PlayerProperties : MonoBehaviour
     
     void CalculatePosition()
     {
-        distanceTravelled =temp +extraDistance ;
+        distanceTravelled =checkPointDistance +extraDistance ;
     }
 }
